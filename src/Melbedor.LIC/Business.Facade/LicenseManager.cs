@@ -37,8 +37,7 @@ namespace Renlaza.LIC.Business.Facade
         /// <returns>Retorna el código tradicional en bas 64</returns>
         public string TraditionalGetCDKey(string entranceKey, string productversion)
         {
-            string x= module.TraditionalGetCDKey(entranceKey, productversion);
-            return x;
+            return module.TraditionalGetCDKey(entranceKey, productversion);
         }
 
         /// <summary>
